@@ -1,5 +1,5 @@
 using System;
-using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -31,7 +31,7 @@ public static class Program
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string verb = words.Length > 0 ? words[0] : "";
-        string rest = string.Join(" ", words, Math.Min(1, words.Length), Math.Max(0, words.Length - 1));
+        string rest = string.Join(" ", words.Skip(1));
         float value;
         if (verb == "axis" && words.Length > 2 && float.TryParse(words[words.Length - 1], out value))
         {
