@@ -29,47 +29,70 @@ public static class Program
 
     public static void Run(string line)
     {
-        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        string verb = words.Length > 0 ? words[0] : "";
-        string rest = string.Join(" ", words.Skip(1));
-        float value;
-        if (verb == "axis" && words.Length > 2 && float.TryParse(words[words.Length - 1], out value))
+        if (Do(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
         {
-            Input.axes[string.Join(" ", words, 1, words.Length - 2)] = value;
-        }
-        else if (verb == "press" && Enum.TryParse(rest, out KeyCode key))
-        {
-            Input.keysDown.Add(key);
-        }
-        else if ((verb == "enter" || verb == "exit") && GameObject.Find(rest) && GameObject.Find("Player"))
-        {
-            Engine.Contact(verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit", GameObject.Find("Player"), GameObject.Find(rest));
-        }
-        else if (verb == "wait" && float.TryParse(rest, out value))
-        {
-            for (int i = (int)Math.Round(value / 0.02f); i > 0; i--)
-            {
-                Level.Frame();
-            }
-        }
-        else if (verb == "load" && rest != "")
-        {
-            menu.LoadScene(rest);
-        }
-        else if (verb == "quit")
-        {
-            menu.quitGame();
-        }
-        else if (verb == "axis" || verb == "press" || verb == "enter" || verb == "exit" || verb == "wait" || verb == "load")
-        {
-            Console.WriteLine("not a command: " + line);
-            return;
+            Console.WriteLine(Status());
         }
         else
         {
-            Level.Frame();
+            Console.WriteLine("not a command: " + line);
         }
-        Console.WriteLine(Status());
+    }
+
+    // Does one command; false when its words are wrong
+    static bool Do(string[] words)
+    {
+        string rest = string.Join(" ", words.Skip(1));
+        float value;
+        switch (words.FirstOrDefault())
+        {
+            case "axis":
+                if (words.Length < 3 || !float.TryParse(words[words.Length - 1], out value))
+                {
+                    return false;
+                }
+                Input.axes[string.Join(" ", words, 1, words.Length - 2)] = value;
+                return true;
+            case "press":
+                if (!Enum.TryParse(rest, out KeyCode key))
+                {
+                    return false;
+                }
+                Input.keysDown.Add(key);
+                return true;
+            case "enter":
+            case "exit":
+                GameObject player = GameObject.Find("Player"), other = GameObject.Find(rest);
+                if (!player || !other)
+                {
+                    return false;
+                }
+                Engine.Contact(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", player, other);
+                return true;
+            case "wait":
+                if (!float.TryParse(rest, out value))
+                {
+                    return false;
+                }
+                for (int i = (int)Math.Round(value / 0.02f); i > 0; i--)
+                {
+                    Level.Frame();
+                }
+                return true;
+            case "load":
+                if (rest == "")
+                {
+                    return false;
+                }
+                menu.LoadScene(rest);
+                return true;
+            case "quit":
+                menu.quitGame();
+                return true;
+            default:
+                Level.Frame();
+                return true;
+        }
     }
 
     // The active scene, the player's position, turn and the camera's pitch, and the active HUD texts

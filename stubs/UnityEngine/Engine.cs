@@ -73,13 +73,15 @@ namespace UnityEngine
             {
                 return;
             }
-            foreach (MonoBehaviour behaviour in a.components.OfType<MonoBehaviour>().ToList())
+            Send(a, message, colliderB);
+            Send(b, message, colliderA);
+        }
+
+        static void Send(GameObject to, string message, Collider other)
+        {
+            foreach (MonoBehaviour behaviour in to.components.OfType<MonoBehaviour>().ToList())
             {
-                Call(behaviour, message, colliderB);
-            }
-            foreach (MonoBehaviour behaviour in b.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(behaviour, message, colliderA);
+                Call(behaviour, message, other);
             }
         }
 
