@@ -55,11 +55,11 @@ public class JobTests
     [Fact]
     public void JumpAndFall()
     {
-        Assert.Contains("sound: jump", Play("press Space", "step"));
+        Assert.Contains("sound: jump", Play("press Space", "step", "step"));
         Assert.Equal(6.25, Player.vel.y, 2);
         Play("exit Floor", "wait 2");
         Assert.Equal(-9.8f, Player.vel.y);
-        Assert.DoesNotContain("sound: jump", Play("press Space", "step"));
+        Assert.DoesNotContain("sound: jump", Play("press Space", "step", "step"));
         Play("enter FallingFloor");
         Assert.True(Player.isOnGround);
         Assert.Equal(0, Player.vel.y);
@@ -145,13 +145,15 @@ public class JobTests
     public void FallingFloorFallsAndComesBack()
     {
         GameObject floor = GameObject.Find("FallingFloor");
-        Play("enter FallingFloor", "wait 1");
+        Play("exit Floor", "enter FallingFloor", "wait 1");
         Color color = floor.GetComponent<Renderer>().material.color;
         Assert.Equal(1, color.r + color.g, 3);
+        float y = Player.transform.position.y;
         Play("wait 0.6");
         Assert.False(floor.GetComponent<MeshRenderer>().enabled);
         Assert.False(floor.GetComponent<BoxCollider>().enabled);
         Assert.False(floor.GetComponent<MeshCollider>().enabled);
+        Assert.True(Player.transform.position.y < y);
         Play("wait 4.9");
         Assert.False(floor.GetComponent<MeshRenderer>().enabled);
         Play("wait 0.2");

@@ -10,6 +10,7 @@ public class FallingFloor : MonoBehaviour
     public float despawnTimer = 1.5f;
 
     public float spawnTimer = 5f;
+    private PlayerScript player;
     // Use this for initialization
     void Start()
     {   
@@ -23,6 +24,15 @@ public class FallingFloor : MonoBehaviour
         if(other.gameObject.tag == "Player")
         {
             beginLerp = true;   
+            player = other.gameObject.GetComponent<PlayerScript>();
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if(other.gameObject.tag == "Player")
+        {
+            player = null;
         }
     }
 
@@ -42,6 +52,12 @@ public class FallingFloor : MonoBehaviour
             gameObject.GetComponent<MeshRenderer>().enabled = false;
             gameObject.GetComponent<BoxCollider>().enabled = false;
             gameObject.GetComponent<MeshCollider>().enabled = false;
+            //no trigger exit comes from a disabled collider, so the player standing here falls
+            if(player)
+            {
+                player.isOnGround = false;
+                player = null;
+            }
 
             beginLerp = false;
             spawnTimer -= Time.deltaTime;

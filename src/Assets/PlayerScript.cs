@@ -12,6 +12,7 @@ public Vector3 vel;
     public float jump = 1.33f; 
     
     public bool isOnGround = false;
+    bool jumpPressed = false;
     
     //audio
     public AudioSource audioManager;
@@ -70,6 +71,15 @@ void OnTriggerExit(Collider other)
     }
 }
 
+//key presses come once a frame, so catch them here for the next FixedUpdate
+void Update()
+{
+    if(Input.GetKeyDown(KeyCode.Space))
+    {
+        jumpPressed = true;
+    }
+}
+
 public void forceGravityOnPlayer()
 {
      vel.y += this.gravity * Time.deltaTime;
@@ -104,11 +114,12 @@ void FixedUpdate()
     characterController.Move(movement); //apply the movement to the controller
 
     //Jump with the press of spacebar
-    if(Input.GetKeyDown(KeyCode.Space) && isOnGround == true)
+    if(jumpPressed && isOnGround == true)
     {
         vel.y += Mathf.Sqrt(jump * -3.0f * this.gravity); //jump and take into account gravity
        audioManager.PlayOneShot(jumpClip, vol);
     }
+    jumpPressed = false;
     characterController.Move(vel * Time.deltaTime); 
 
     transform.Rotate(new Vector3(0, Input.GetAxis("Mouse X") * turn, 0));
