@@ -4,10 +4,10 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// One test a job, each on a fresh Level; the stand-in's world is static, so they run one at a time in this class
-public class JobTests
+// One test for each thing the level does, each on a fresh Level; the stand-in's world is static, so they run one at a time in this class
+public class LevelTests
 {
-    public JobTests()
+    public LevelTests()
     {
         Input.axes.Clear();
         Play();
